@@ -34,6 +34,7 @@ public class BackStrokePlayerLaps : MonoBehaviour
 
         // Static fields survive scene reloads, so EndGame is reset on each start.
         EndGame = false;
+        lapCounter = PlayerPrefs.GetInt("LapCounter");
     }
 
     IEnumerator SwimBackward()
@@ -258,8 +259,7 @@ public class BackStrokePlayerLaps : MonoBehaviour
 
         }
 
-        // The lap checks run one after another in the same call, so a lapCounter value written in
-        // one block is tested by the blocks below it.
+        // The lap checks form one chain, so each tag "9" takes one step.
         if (lapCounter == 3)
         {
             if (Other.gameObject.tag == "9")
@@ -284,9 +284,8 @@ public class BackStrokePlayerLaps : MonoBehaviour
 
         }
 
-        // This block tests no tag, so it runs on whichever trigger is entered while lapCounter is
-        // 2.
-        if (lapCounter == 2)
+        // Tag "9" while lapCounter is 2 re-arms waypoint 0 for another length.
+        else if (lapCounter == 2 && Other.gameObject.tag == "9")
         {
             Debug.Log("#9 ");
             DownwardMovement = true;
@@ -304,7 +303,7 @@ public class BackStrokePlayerLaps : MonoBehaviour
 
         }
         // Checkpoint 9 shows the finish line only while lapCounter is 1.
-        if (lapCounter == 1)
+        else if (lapCounter == 1)
         {
             if (Other.gameObject.tag == "9")
             {

@@ -42,6 +42,7 @@ public class BackStrokePlayerLapsAI : MonoBehaviour
         // Cleared on start because the static value would otherwise carry over from a previous
         // scene load.
         EndGame = false;
+        lapCounter = PlayerPrefs.GetInt("LapCounter");
     }
 
     /// <summary>
@@ -265,9 +266,8 @@ public class BackStrokePlayerLapsAI : MonoBehaviour
         }
 
 
-        // This block does not check the tag. Any trigger entered while lapCounter is 2 reactivates
-        // waypoint 0 and moves the count to 1.
-        if (lapCounter == 2)
+        // Tag "9" while lapCounter is 2 reactivates waypoint 0 and moves the count to 1.
+        else if (lapCounter == 2 && Other.gameObject.tag == "9")
         {
             Debug.Log("#9 ");
             DownwardMovement = true;
@@ -284,7 +284,7 @@ public class BackStrokePlayerLapsAI : MonoBehaviour
         }
         // The finish line appears only on the final lap. Unlike the blocks above, this one does
         // not reset the waypoints.
-        if (lapCounter == 1 && Other.gameObject.tag == "9")
+        else if (lapCounter == 1 && Other.gameObject.tag == "9")
         {
             Debug.Log("#9 ");
             FinishLine.SetActive(true);

@@ -38,6 +38,7 @@ public class BreastStrokePlayerLaps : MonoBehaviour
         Anim = GetComponent<Animator>();
         Anim.enabled = true;
         EndGame = false;
+        lapCounter = PlayerPrefs.GetInt("LapCounter");
     }
     /*For Breast Stroke (Backward)*/
     IEnumerator SwimBackward()
@@ -247,9 +248,8 @@ public class BreastStrokePlayerLaps : MonoBehaviour
         }
 
 
-        // This block does not check the tag, so any trigger while lapCounter is 2 restarts at
-        // waypoint 0 and sets the count to 1.
-        if (lapCounter == 2)
+        // Tag "9" while lapCounter is 2 restarts at waypoint 0 and sets the count to 1.
+        else if (lapCounter == 2 && Other.gameObject.tag == "9")
         {
             Debug.Log("#9 ");
             DownwardMovement = true;
@@ -265,7 +265,7 @@ public class BreastStrokePlayerLaps : MonoBehaviour
             lapCounter = 1;
         }
         // The finish line is shown only when the count is at 1.
-        if (lapCounter == 1 && Other.gameObject.tag == "9")
+        else if (lapCounter == 1 && Other.gameObject.tag == "9")
         {
             Debug.Log("#9 ");
             FinishLine.SetActive(true);

@@ -4,8 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Swimmer that follows trigger waypoints tagged "1" to "9", with speed set by button-press timing
-/// and the current animation state. lapCounter starts at 0, and only this class's own trigger code
-/// ever changes it.
+/// and the current animation state. lapCounter starts from the saved "LapCounter", and only this
+/// class's own trigger code changes it after that.
 /// </summary>
 public class BreastStrokePlayerLapsAI : MonoBehaviour
 {
@@ -34,6 +34,7 @@ public class BreastStrokePlayerLapsAI : MonoBehaviour
 		Anim = GetComponent<Animator> ();
 		Anim.enabled = true;
 		EndGame = false;
+		lapCounter = PlayerPrefs.GetInt ("LapCounter");
 	}
 
 	IEnumerator SwimBackward()
@@ -225,9 +226,8 @@ public class BreastStrokePlayerLapsAI : MonoBehaviour
 			}
 		}
 
-		// This block is not gated on a tag. Whenever lapCounter is 2, any trigger entered
-		// re-activates waypoint 0 and drops the counter to 1.
-		if (lapCounter == 2) {
+		// Tag "9" while lapCounter is 2 re-activates waypoint 0 and drops the counter to 1.
+		else if (lapCounter == 2 && Other.gameObject.tag == "9") {
 			Debug.Log ("#9 ");
 			DownwardMovement = true;
 			WayPoints [0].SetActive (true);
@@ -243,7 +243,7 @@ public class BreastStrokePlayerLapsAI : MonoBehaviour
 		}
 
 		// The finish line only appears on tag "9" while lapCounter is 1.
-		if (lapCounter == 1) {
+		else if (lapCounter == 1) {
 			if (Other.gameObject.tag == "9") {
 				Debug.Log ("#9 ");
 				FinishLine.SetActive(true);

@@ -28,8 +28,7 @@ public class ButterFlyPlayerLapsAI : MonoBehaviour
     public float Time1;
    
     /// <summary>
-    /// Never assigned outside OnTriggerEnter, so it starts at 0 and the lap branches below only run
-    /// if it is set to 3 or 2 elsewhere.
+    /// Read from the saved "LapCounter" in Start and counted down by tag "9".
     /// </summary>
     int lapCounter;
 
@@ -38,6 +37,7 @@ public class ButterFlyPlayerLapsAI : MonoBehaviour
         Anim = GetComponent<Animator>();
         Anim.enabled = true;
         EndGame = false;
+        lapCounter = PlayerPrefs.GetInt("LapCounter");
     }
 
     /// <summary>
@@ -278,8 +278,7 @@ public class ButterFlyPlayerLapsAI : MonoBehaviour
             WayPoints[8].SetActive(true);
         }
 
-        // The lap branches rely on lapCounter counting down 3 to 2 to 1; when it is 3 and tag "9"
-        // is hit, the value 2 set here makes the next block run in the same call.
+        // The lap branches count lapCounter down 3 to 2 to 1, one step per tag "9".
         if (lapCounter == 3 && Other.gameObject.tag == "9")
         {
             Debug.Log("#9 ");
@@ -296,9 +295,8 @@ public class ButterFlyPlayerLapsAI : MonoBehaviour
             lapCounter = 2;
         }
 
-        // This block runs on any trigger while lapCounter is 2, not only tag "9", and then moves
-        // it to 1.
-        if (lapCounter == 2)
+        // Tag "9" while lapCounter is 2 re-arms waypoint 0 and moves it to 1.
+        else if (lapCounter == 2 && Other.gameObject.tag == "9")
         {
             Debug.Log("#9 ");
             DownwardMovement = true;
@@ -315,7 +313,7 @@ public class ButterFlyPlayerLapsAI : MonoBehaviour
         }
         // Only on the last lap does checkpoint 9 enable the finish line instead of restarting the
         // lap.
-        if (lapCounter == 1 && Other.gameObject.tag == "9")
+        else if (lapCounter == 1 && Other.gameObject.tag == "9")
         {
            
             Debug.Log("#9 ");

@@ -27,6 +27,7 @@ public class ButterFlyPlayerLaps : MonoBehaviour
 		Anim = GetComponent<Animator> ();
 		Anim.enabled = true;
 		EndGame = false;
+		lapCounter = PlayerPrefs.GetInt ("LapCounter");
 	}
 
 	IEnumerator SwimBackward()
@@ -206,8 +207,7 @@ public class ButterFlyPlayerLaps : MonoBehaviour
 			WayPoints [8].SetActive (true);
 		}
 
-		// lapCounter is never set to 3 anywhere in this class, so this branch runs only if that
-		// value is assigned some other way.
+		// lapCounter starts from the saved "LapCounter" and goes down one step per tag "9".
 		if (lapCounter == 3) {
 			if (Other.gameObject.tag == "9") {
 				Debug.Log ("#9 ");
@@ -225,9 +225,9 @@ public class ButterFlyPlayerLaps : MonoBehaviour
 			}
 		}
 
-		// Runs on any trigger while lapCounter is 2, not only tag "9". It re-arms waypoint 0 for
-		// another length and moves to the final-lap state.
-		if (lapCounter == 2) {
+		// Tag "9" while lapCounter is 2 re-arms waypoint 0 for another length and moves to the
+		// final-lap state.
+		else if (lapCounter == 2 && Other.gameObject.tag == "9") {
 			Debug.Log ("#9 ");
 			DownwardMovement = true;
 			WayPoints [0].SetActive (true);
@@ -243,7 +243,7 @@ public class ButterFlyPlayerLaps : MonoBehaviour
 		}
 
 		// On the final lap, tag "9" shows the finish line instead of re-arming waypoint 0.
-		if (lapCounter == 1) {
+		else if (lapCounter == 1) {
 			if (Other.gameObject.tag == "9") {
 				Debug.Log ("#9 ");
 				FinishLine.SetActive(true);
