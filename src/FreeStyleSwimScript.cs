@@ -268,6 +268,7 @@ public class FreeStyleSwimScript : MonoBehaviour
             
             StylePanelOn.panelCounter = 1;
             ChannelCount.channelCounter = 1;
+            EndGame = true;
           
         }
     
