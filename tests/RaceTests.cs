@@ -161,4 +161,196 @@ public class RaceTests : Scene
             }
         }
     }
+
+    [Fact]
+    public void PanelsFreezeTheRaceAndPauseHoldsItsCoroutines()
+    {
+        StylePanelOn panels = Panels(0);
+        GameObject finish = FinishLine();
+        dynamic player = Swimmer(panels.plyr, typeof(FreeStyleSwimScript), finish);
+        dynamic rival = Swimmer(panels.opponentPlayer1, typeof(FreeStyleAIScript), finish);
+        Obj("Click");
+        Engine.Frame(Frame);
+        panels.TimeOff();
+        Assert.Equal(1, Time.timeScale);
+        Assert.Null(GameObject.Find("Click"));
+
+        for (int tag = 2; tag <= 6; tag++) Visit(player.gameObject, player.WayPoints[tag - 1]);
+        panels.PauseOn();
+        Run(2);
+        Assert.True(panels.panelPause.activeSelf);
+        Assert.Equal(0, Time.timeScale);
+        Assert.False((bool)player.BackwardMovement);
+        panels.PauseTimeOff();
+        Run(1.05f);
+        Assert.False(panels.panelPause.activeSelf);
+        Assert.True((bool)player.BackwardMovement);
+
+        StylePanelOn.panelCounter = 1;
+        Engine.Frame(Frame);
+        Assert.True(panels.panelWin.activeSelf);
+        Assert.False((bool)rival.enabled);
+        Assert.True((bool)player.enabled);
+        Assert.Equal(0, Time.timeScale);
+        StylePanelOn.panelCounter = 2;
+        Engine.Frame(Frame);
+        Assert.True(panels.panelLose.activeSelf);
+        Assert.False((bool)player.enabled);
+        panels.RestartLevel();
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Theory]
+    [InlineData(0, 0, "FreeLev", 7)]
+    [InlineData(1, 1, "FreeLevel", 5)]
+    public void NextSavesTheLevelByModeAndSeemChangeFollowsChamp(int countSett, int champ, string key, int level)
+    {
+        PlayerPrefs.SetInt("Champ", champ);
+        StylePanelOn panels = Panels(countSett);
+        Engine.Frame(Frame);
+        panels.NextButton(3);
+        Assert.Equal(3, PlayerPrefs.GetInt(key));
+        Assert.Equal(0, PlayerPrefs.GetInt(key == "FreeLev" ? "FreeLevel" : "FreeLev"));
+        panels.SeemChange();
+        Assert.Equal(level, Application.requestedLevel);
+    }
+
+    [Fact]
+    public void ChannelCountShowsTheResultAndPauses()
+    {
+        ChannelCount channel = Add<ChannelCount>();
+        channel.winpanel = Obj("Win");
+        channel.losePanel = Obj("Lose");
+        channel.pausePanel = Obj("Pause");
+        ChannelCount.channelCounter = 1;
+        Engine.Frame(Frame);
+        Assert.False(channel.winpanel.activeSelf || channel.losePanel.activeSelf || channel.pausePanel.activeSelf);
+
+        ChannelCount.channelCounter = 1;
+        channel.PauseOn();
+        Engine.Frame(Frame);
+        Assert.True(channel.winpanel.activeSelf && channel.pausePanel.activeSelf);
+        Assert.False(channel.losePanel.activeSelf);
+        Assert.Equal(0, Time.timeScale);
+        channel.PauseOff();
+        ChannelCount.channelCounter = 2;
+        Engine.Frame(Frame);
+        Assert.False(channel.pausePanel.activeSelf);
+        Assert.True(channel.losePanel.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void GameManagerOpensTheEndScreensWhenThePlayerFinishes()
+    {
+        GameManager manager = Add<GameManager>("GameManager");
+        manager.StartingObject = Obj("Start");
+        manager.WinScreen = Obj("WinScreen");
+        manager.LoseScreen = Obj("LoseScreen");
+        manager.PauseScreen = Obj("PauseScreen");
+        GameObject finish = FinishLine();
+        finish.SetActive(true);
+        dynamic player = Swimmer(Box("Player", "Player", new Vector3(0, 0, 0)), typeof(FreeStyleSwimScript), finish);
+        player.gameObject.AddComponent<Animator>();
+        player.enabled = false;
+        dynamic[] rivals = new dynamic[2];
+        for (int i = 0; i < 2; i++)
+        {
+            rivals[i] = Swimmer(Box("Rival", "AI", new Vector3(2 * (i + 1), 0, 0)), typeof(FreeStyleAIScript), finish);
+            rivals[i].gameObject.AddComponent<Animator>();
+            rivals[i].enabled = false;
+        }
+        Engine.Frame(Frame);
+        Assert.False(manager.WinScreen.activeSelf || manager.LoseScreen.activeSelf);
+
+        manager.PlayPressed();
+        Assert.False(manager.StartingObject.activeSelf);
+        Assert.True((bool)player.enabled && (bool)rivals[0].enabled && (bool)rivals[1].enabled);
+        manager.PausePressed();
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(manager.PauseScreen.activeSelf);
+        manager.ResumePressed();
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(manager.PauseScreen.activeSelf);
+
+        Visit(player.gameObject, finish);
+        Engine.Frame(Frame);
+        Assert.True(manager.WinScreen.activeSelf && manager.LoseScreen.activeSelf);
+        manager.ResetAfterWin();
+        Engine.Frame(Frame);
+        Assert.False(manager.WinScreen.activeSelf || manager.LoseScreen.activeSelf);
+    }
+
+    [Fact]
+    public void FinishLineCountsPlayersAndRivalsOnly()
+    {
+        GameObject finish = FinishLine();
+        finish.AddComponent<FinishLineScript>();
+        finish.SetActive(true);
+        FinishLineScript.Position = 5;
+        Engine.Frame(Frame);
+        Assert.Equal(0, FinishLineScript.Position);
+        Visit(Box("Player", "Player", new Vector3(0, 0, 5)), finish);
+        Visit(Box("Rival", "AI", new Vector3(2, 0, 5)), finish);
+        Visit(Box("Buoy", "Untagged", new Vector3(4, 0, 5)), finish);
+        Assert.Equal(2, FinishLineScript.Position);
+    }
+
+    static (StaminaScript, Camera) StaminaScene()
+    {
+        Application.loadedLevelName = "FreeStyleLevel1";
+        Camera camera = Add<Camera>("Main Camera", "MainCamera");
+        StaminaScript stamina = Add<StaminaScript>("StaminaManager");
+        stamina.StaminaImage = Add<Image>("StaminaBar");
+        SwipeDetection swipes = Add<SwipeDetection>("Swipe");
+        swipes.StaminaManager = stamina.gameObject;
+        swipes.minSwipeDistX = 50;
+        StylePanelOn.panelCounter = 0;
+        Engine.Frame(Frame);
+        return (stamina, camera);
+    }
+
+    static void Swipe(float fromX, float toX)
+    {
+        Input.touches = new[] { new Touch { position = new Vector2(fromX, 300), phase = TouchPhase.Began } };
+        Engine.Frame(Frame);
+        Input.touches = new[] { new Touch { position = new Vector2(toX, 300), phase = TouchPhase.Ended } };
+        Engine.Frame(Frame);
+        Input.touches = new Touch[0];
+    }
+
+    [Fact]
+    public void RightwardSwipeStrokesEveryPlayerAndSpendsStamina()
+    {
+        (StaminaScript stamina, Camera camera) = StaminaScene();
+        foreach (Type type in PlayerScripts) type.GetField("ButtonPressed").SetValue(null, false);
+        Swipe(100, 120);
+        Swipe(300, 100);
+        Assert.Equal(1f, stamina.StaminaValue);
+        foreach (Type type in PlayerScripts) Assert.False((bool)type.GetField("ButtonPressed").GetValue(null));
+
+        Swipe(100, 300);
+        foreach (Type type in PlayerScripts) Assert.True((bool)type.GetField("ButtonPressed").GetValue(null), type.Name);
+        Assert.InRange(stamina.StaminaValue, 0.96f, 0.962f);
+        Assert.Equal(stamina.StaminaValue, stamina.StaminaImage.fillAmount);
+    }
+
+    [Fact]
+    public void StaminaRefillsWarnsInTheRedAndRunningOutLoses()
+    {
+        (StaminaScript stamina, Camera camera) = StaminaScene();
+        stamina.StaminaValue = 0.1f;
+        Engine.Frame(Frame);
+        Assert.Equal(0.101f, stamina.StaminaValue, 4);
+        Assert.Equal(30, camera.fieldOfView);
+        Assert.Equal(Color.red, stamina.StaminaImage.color);
+        stamina.StaminaValue = 0.5f;
+        Engine.Frame(Frame);
+        Assert.Equal(60, camera.fieldOfView);
+        Assert.Equal(Color.green, stamina.StaminaImage.color);
+        Assert.Equal(0, StylePanelOn.panelCounter);
+        stamina.StaminaValue = -0.01f;
+        Engine.Frame(Frame);
+        Assert.Equal(2, StylePanelOn.panelCounter);
+    }
 }
