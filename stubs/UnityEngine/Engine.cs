@@ -195,15 +195,7 @@ namespace UnityEngine
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             MethodInfo info = script.GetType().GetMethod(method, flags);
-            if (info == null) return;
-            try
-            {
-                info.Invoke(script, info.GetParameters().Length == args.Length ? args : new object[0]);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
+            if (info != null) info.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
     }
 }
