@@ -210,9 +210,9 @@ public class BackStrokeAI : MonoBehaviour
         if (Other.gameObject.tag == "EndLine")
         {
             // The player's EndLine handler writes 1 to these same static counters. Whichever
-            // swimmer enters EndLine last decides the values.
-            StylePanelOn.panelCounter = 2;
-            ChannelCount.channelCounter = 2;
+            // swimmer enters EndLine first decides the values.
+            if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 2;
+            if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 2;
             print("@@@@@@@@@@@");
         }
     }

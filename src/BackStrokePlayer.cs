@@ -257,9 +257,9 @@ public class BackStrokePlayer : MonoBehaviour
 
         if (Other.gameObject.tag == "EndLine")
         {
-            // The AI writes 2 to these same counters; the last swimmer to enter EndLine wins.
-            StylePanelOn.panelCounter = 1;
-            ChannelCount.channelCounter = 1;
+            // The AI writes 2 to these same counters; the first swimmer to enter EndLine wins.
+            if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 1;
+            if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 1;
         }
     }
 

@@ -186,8 +186,8 @@ public class BreastStrokeAI : MonoBehaviour
         {
             // Sets both the next style panel and the next channel when this swimmer reaches the
             // end line.
-            StylePanelOn.panelCounter = 2;
-            ChannelCount.channelCounter = 2;
+            if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 2;
+            if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 2;
         }
     }
 }

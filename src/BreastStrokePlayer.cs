@@ -224,8 +224,8 @@ public class BreastStrokePlayer : MonoBehaviour
         {
             // Sets panel and channel counters for what comes after the end line. The values differ
             // from those set by the AI version.
-            StylePanelOn.panelCounter = 1;
-            ChannelCount.channelCounter = 1;
+            if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 1;
+            if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 1;
         }
     }
 }

@@ -111,10 +111,10 @@ public class ButterFlyAI : MonoBehaviour
 			FinishLine.SetActive(true);
 		}
 		// These static values select panel 2 and channel 2. The player versions write 1 instead,
-		// so whichever swimmer reaches EndLine last decides the value.
+		// and only the first swimmer to reach EndLine sets the value.
 		if (Other.gameObject.tag == "EndLine") {
-			StylePanelOn.panelCounter = 2;
-			ChannelCount.channelCounter = 2;
+			if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 2;
+			if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 2;
 		}
 	}
 }

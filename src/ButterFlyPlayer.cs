@@ -207,8 +207,8 @@ public class ButterFlyPlayer : MonoBehaviour
 		}
 		// Selects panel 1 and channel 1 through the shared statics.
 		if (Other.gameObject.tag == "EndLine") {
-			StylePanelOn.panelCounter = 1;
-			ChannelCount.channelCounter = 1;
+			if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 1;
+			if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 1;
 		}
 	}
 }

@@ -211,8 +211,8 @@ public class FreeStyleAIScript : MonoBehaviour
         if (Other.gameObject.tag == "EndLine")
         {
             
-            StylePanelOn.panelCounter = 2;
-            ChannelCount.channelCounter = 2;
+            if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 2;
+            if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 2;
 
         }
 

@@ -266,8 +266,8 @@ public class FreeStyleSwimScript : MonoBehaviour
         if (Other.gameObject.tag == "EndLine")
         {
             
-            StylePanelOn.panelCounter = 1;
-            ChannelCount.channelCounter = 1;
+            if (StylePanelOn.panelCounter == 0) StylePanelOn.panelCounter = 1;
+            if (ChannelCount.channelCounter == 0) ChannelCount.channelCounter = 1;
             EndGame = true;
           
         }

@@ -27,6 +27,8 @@ public class GameManager : MonoBehaviour
 		// Time.timeScale persists across scene loads, so a scene left paused would otherwise start
 		// frozen.
 		Time.timeScale = 1;	
+		// The result code is static as well, and only the first swimmer at the EndLine sets it.
+		ChannelCount.channelCounter = 0;
     }
 
 	public void PausePressed()
@@ -58,8 +60,8 @@ public class GameManager : MonoBehaviour
     {
 		if (FreeStyleSwimScript.EndGame == true) 
 		{
-			WinScreen.SetActive (true);
-			LoseScreen.SetActive (true);
+			WinScreen.SetActive (ChannelCount.channelCounter == 1);
+			LoseScreen.SetActive (ChannelCount.channelCounter == 2);
 		}
     }
 

@@ -35,9 +35,9 @@ public class StylePanelOn : MonoBehaviour
 	void Start () 
 	{
 		
-		// The default of 3 is overwritten at once; an unsaved "OpponentCounter" reads as 0.
+		// An unsaved "OpponentCounter" keeps the default of 3.
 		opponentCounter = 3;
-		opponentCounter = PlayerPrefs.GetInt ("OpponentCounter");
+		opponentCounter = PlayerPrefs.GetInt ("OpponentCounter", opponentCounter);
 		
 		// Reset here because the static value would otherwise carry a win or lose state over from
 		// the previous race.

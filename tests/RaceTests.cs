@@ -66,6 +66,37 @@ public class RaceTests : Scene
     }
 
     [Theory]
+    [InlineData(typeof(FreeStyleSwimScript), typeof(FreeStyleAIScript))]
+    [InlineData(typeof(ButterFlyPlayer), typeof(ButterFlyAI))]
+    [InlineData(typeof(BreastStrokePlayer), typeof(BreastStrokeAI))]
+    [InlineData(typeof(BackStrokePlayer), typeof(BackStrokeAI))]
+    public void SwimmerReachingTheEndLineSecondLeavesTheResult(Type playerType, Type rivalType)
+    {
+        foreach (bool playerFirst in new[] { true, false })
+        {
+            // ChannelCount stops no swimmer, so the second one still reaches the EndLine.
+            Engine.Reset();
+            ChannelCount channel = Add<ChannelCount>();
+            channel.winpanel = Obj("Win");
+            channel.losePanel = Obj("Lose");
+            channel.pausePanel = Obj("Pause");
+            GameObject finish = FinishLine();
+            finish.SetActive(true);
+            dynamic player = Swimmer(Box("Player", "Player", new Vector3(0, 0, 0)), playerType, finish);
+            dynamic rival = Swimmer(Box("Rival", "AI", new Vector3(2, 0, 0)), rivalType, finish);
+            player.gameObject.AddComponent<Animator>();
+            rival.gameObject.AddComponent<Animator>();
+            Engine.Frame(Frame);
+
+            Visit((playerFirst ? player : rival).gameObject, finish);
+            Visit((playerFirst ? rival : player).gameObject, finish);
+            Assert.Equal(playerFirst ? 1 : 2, ChannelCount.channelCounter);
+            Assert.Equal(playerFirst, channel.winpanel.activeSelf);
+            Assert.Equal(!playerFirst, channel.losePanel.activeSelf);
+        }
+    }
+
+    [Theory]
     [InlineData(typeof(FreeStyleSwimScript), "Free")]
     [InlineData(typeof(ButterFlyPlayer), "Butterfly")]
     [InlineData(typeof(BreastStrokePlayer), "Breast")]
@@ -260,6 +291,7 @@ public class RaceTests : Scene
             rivals[i].gameObject.AddComponent<Animator>();
             rivals[i].enabled = false;
         }
+        ChannelCount.channelCounter = 2; // left by an earlier race that was lost
         Engine.Frame(Frame);
         Assert.False(manager.WinScreen.activeSelf || manager.LoseScreen.activeSelf);
 
@@ -274,8 +306,9 @@ public class RaceTests : Scene
         Assert.False(manager.PauseScreen.activeSelf);
 
         Visit(player.gameObject, finish);
-        Engine.Frame(Frame);
-        Assert.True(manager.WinScreen.activeSelf && manager.LoseScreen.activeSelf);
+        Visit(rivals[0].gameObject, finish);
+        Assert.True(manager.WinScreen.activeSelf);
+        Assert.False(manager.LoseScreen.activeSelf);
         manager.ResetAfterWin();
         Engine.Frame(Frame);
         Assert.False(manager.WinScreen.activeSelf || manager.LoseScreen.activeSelf);

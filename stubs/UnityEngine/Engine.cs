@@ -30,7 +30,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static int GetInt(string key) { return ints.TryGetValue(key, out int value) ? value : 0; }
+        public static int GetInt(string key, int defaultValue = 0) { return ints.TryGetValue(key, out int value) ? value : defaultValue; }
         public static void SetInt(string key, int value) { ints[key] = value; }
         public static void DeleteAll() { ints.Clear(); }
     }
