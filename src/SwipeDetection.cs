@@ -7,13 +7,13 @@ public class SwipeDetection : MonoBehaviour
 {
 	private Vector3 startPos;
 	public float minSwipeDistX;
-	StaminaScript SS;
+	StaminaScript staminaScript;
 	public GameObject StaminaManager;
 
 	// Use this for initialization
 	void Start ()
 	{
-		SS = StaminaManager.GetComponent<StaminaScript> ();
+		staminaScript = StaminaManager.GetComponent<StaminaScript> ();
 	}
 	
 	// Update is called once per frame
@@ -48,7 +48,7 @@ public class SwipeDetection : MonoBehaviour
 						ButterFlyPlayerLaps.ButtonPressed = true;
 						BreastStrokePlayerLaps.ButtonPressed = true;
 						BackStrokePlayerLaps.ButtonPressed = true;
-						SS.DecStamina ();
+						staminaScript.DecStamina ();
 					}
 				}
 				break;
