@@ -5,19 +5,19 @@ using UnityEngine;
 /// </summary>
 public class SoundManager : MonoBehaviour
 {
-	int i;
+	int soundOff;
 
 	// Use this for initialization
 	void Start ()
     {
-        i = PlayerPrefs.GetInt("SoundI");
+        soundOff = PlayerPrefs.GetInt("SoundI");
 	}
 
     // Update is called once per frame
     void Update()
     {
         // 0, also the value when the key is missing, plays at full volume. Any other value mutes.
-        if (i == 0)
+        if (soundOff == 0)
         {
             // The null check skips scenes that have no object named Canvas.
             if (GameObject.Find("Canvas") != null)

@@ -9,7 +9,7 @@ public class SoundScript : MonoBehaviour
 {
 	public GameObject toggle;
 	
-	int i;
+	int soundOff;
 
 	void Start () 
 	{
@@ -21,26 +21,26 @@ public class SoundScript : MonoBehaviour
 	{
 		// This read is always overwritten by the toggle state below, so the stored value never
 		// drives the volume here.
-		i = PlayerPrefs.GetInt ("SoundI");
+		soundOff = PlayerPrefs.GetInt ("SoundI");
 		
 		if (toggle.GetComponent <Toggle>().isOn)
 		{
-			i = 0;
+			soundOff = 0;
 		}
 		else 
 		{
-			i = 1;
+			soundOff = 1;
 		}
 
-		if (i == 0)
+		if (soundOff == 0)
 		{
 			GameObject.Find("Canvas").GetComponent<AudioSource>().volume = 1;
-			PlayerPrefs.SetInt ("SoundI", i);
+			PlayerPrefs.SetInt ("SoundI", soundOff);
 		}
 		else
 		{
 			GameObject.Find("Canvas").GetComponent<AudioSource>().volume = 0;
-			PlayerPrefs.SetInt ("SoundI", i);
+			PlayerPrefs.SetInt ("SoundI", soundOff);
 		}	
 
 	}
