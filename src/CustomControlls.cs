@@ -11,16 +11,16 @@ public class CustomControlls : MonoBehaviour
 {
 
 	public GameObject customPanel;
-	AnimActive animAct1;
+	AnimActive customPanelAnim;
 
 	public GameObject opponentsPanel;
-	AnimActive animAct2;
+	AnimActive opponentsPanelAnim;
 
 	public GameObject lapPanel;
-	AnimActive animAct3;
+	AnimActive lapPanelAnim;
 
 	public GameObject difficultyPanel;
-	AnimActive animAct4;
+	AnimActive difficultyPanelAnim;
 
 	public static int countSett;
 	public static int opponentCounter;
@@ -31,12 +31,12 @@ public class CustomControlls : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		animAct1 = customPanel.GetComponent<AnimActive> ();
-		animAct2 = opponentsPanel.GetComponent<AnimActive> ();
-		animAct3 = lapPanel.GetComponent<AnimActive> ();
-		animAct4 = difficultyPanel.GetComponent<AnimActive> ();
+		customPanelAnim = customPanel.GetComponent<AnimActive> ();
+		opponentsPanelAnim = opponentsPanel.GetComponent<AnimActive> ();
+		lapPanelAnim = lapPanel.GetComponent<AnimActive> ();
+		difficultyPanelAnim = difficultyPanel.GetComponent<AnimActive> ();
 		// The main panel starts shown. The other methods change which panel's swiped flag is set.
-		animAct1.swiped = true;
+		customPanelAnim.swiped = true;
 	}
 
 	// Update is called once per frame
@@ -101,20 +101,20 @@ public class CustomControlls : MonoBehaviour
 
 	public void OpposeAct() 
 	{
-		animAct1.swiped = false;	
-		animAct2.swiped = true;
+		customPanelAnim.swiped = false;	
+		opponentsPanelAnim.swiped = true;
 	}
 
 	public void LapAct()
 	{
-		animAct1.swiped = false;
-		animAct3.swiped = true;
+		customPanelAnim.swiped = false;
+		lapPanelAnim.swiped = true;
 
 	}
 	public void DiffAct()
 	{
-		animAct1.swiped = false;
-		animAct4.swiped = true;
+		customPanelAnim.swiped = false;
+		difficultyPanelAnim.swiped = true;
 
 	}
 	/// <summary>
@@ -122,10 +122,10 @@ public class CustomControlls : MonoBehaviour
 	/// </summary>
 	public void BackAct()
 	{
-		animAct2.swiped = false;
-		animAct3.swiped = false;
-		animAct4.swiped = false;
-		animAct1.swiped = true;
+		opponentsPanelAnim.swiped = false;
+		lapPanelAnim.swiped = false;
+		difficultyPanelAnim.swiped = false;
+		customPanelAnim.swiped = true;
 
 
 	}
